@@ -82,6 +82,11 @@ namespace WpfApp1
 			progressWindow.Show();
 		}
 
+		private void ExitButton_Click(object sender, RoutedEventArgs e)
+		{
+			Application.Current.Shutdown();
+		}
+
 		private void RefreshButton_Click(object sender, RoutedEventArgs e)
 		{
 			RefreshVersions();
