@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Net.Http;
+using System.Threading.Tasks;
 
 namespace WpfApp1
 {
@@ -23,15 +24,25 @@ namespace WpfApp1
 
 		async void RefreshVersions()
 		{
-			HttpClient httpClient = new HttpClient();
-			HttpResponseMessage response = await httpClient.GetAsync("https://game-downloads.example/GameWebsite/download/index.txt");
-			if (!response.IsSuccessStatusCode)
+			using HttpClient httpClient = new HttpClient();
+			string content;
+			try
 			{
-				Console.WriteLine($"Failed to get version info. Status code: {response.StatusCode}");
+				using HttpResponseMessage response = await httpClient.GetAsync("https://game-downloads.example/GameWebsite/download/index.txt");
+				if (!response.IsSuccessStatusCode)
+				{
+					Console.WriteLine($"Failed to get version info. Status code: {response.StatusCode}");
+					return;
+				}
+
+				content = await response.Content.ReadAsStringAsync();
+			}
+			catch (Exception ex) when (ex is HttpRequestException || ex is TaskCanceledException)
+			{
+				Console.WriteLine($"Failed to get version info. {ex.Message}");
 				return;
 			}
 
-			string content = await response.Content.ReadAsStringAsync();
 			Console.WriteLine(content);
 
 			// The first line of the download is taken as the newest version. A trailing newline
