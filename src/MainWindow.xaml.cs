@@ -57,7 +57,7 @@ namespace WpfApp1
 				// Compares by text, so a later line equal to the first is also marked newest.
 				if (version == versionList[0])
 				{
-					item.Content = item.Content?.ToString() + "（最新版）";
+					item.Content = version + "（最新版）";
 					Versions.SelectedValue = item;
 				}
 				Versions.Items.Add(item);
